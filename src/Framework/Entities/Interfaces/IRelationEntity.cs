@@ -1,0 +1,6 @@
+namespace GALREVAN.Framework.Entities.Interfaces
+{
+    public interface IRelationEntity
+    {
+    }
+}
